@@ -1,0 +1,1 @@
+<%@ Application ClassName="Global" Inherits="ASP.global_asax" %>
