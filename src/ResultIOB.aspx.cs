@@ -38,10 +38,8 @@ public class PaymentGateway_ResultIOB : FT.BasePageUI, System.Web.SessionState.I
         {
             try
             {
-                NameValueCollection objParameterCollection = new NameValueCollection();
-
                 #region Retrieve Response from Bank
-                objParameterCollection = Request.Form;
+                NameValueCollection objParameterCollection = Request.Form;
                 // An empty form logs nothing and leaves the status area unchanged.
                 if (objParameterCollection.Count > 0)
                 {
