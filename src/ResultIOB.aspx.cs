@@ -81,9 +81,8 @@ public class PaymentGateway_ResultIOB : FT.BasePageUI, System.Web.SessionState.I
     public byte[] getHashSha256(string text)
     {
         byte[] bytes = Encoding.UTF8.GetBytes(text);
-        SHA256Managed hashstring = new SHA256Managed();
-        byte[] hash = hashstring.ComputeHash(bytes);
-        return hash;
+        SHA256Managed sha256 = new SHA256Managed();
+        return sha256.ComputeHash(bytes);
     }
 
     public RijndaelManaged GetRijndaelManaged(byte[] secretKey, string iv)
