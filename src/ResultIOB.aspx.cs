@@ -89,7 +89,7 @@ public class PaymentGateway_ResultIOB : FT.BasePageUI, System.Web.SessionState.I
     {
         // The IV text must encode to exactly 16 UTF-8 bytes to match the 128-bit block size (for
         // example, 16 ASCII characters). Any other length makes the IV assignment throw.
-        var rijndaelManaged = new RijndaelManaged
+        return new RijndaelManaged
         {
             Mode = CipherMode.CBC,
             Padding = PaddingMode.PKCS7,
@@ -98,8 +98,6 @@ public class PaymentGateway_ResultIOB : FT.BasePageUI, System.Web.SessionState.I
             Key = secretKey,
             IV = Encoding.UTF8.GetBytes(iv)
         };
-
-        return rijndaelManaged;
     }
     #endregion
 }
